@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class kibarbendera : MonoBehaviour
+{
+    public void OnClicked(){
+        SceneManager.LoadScene("kibarbendera");
+    }
+    
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class makankerupuk : MonoBehaviour
+{
+    public void OnClicked(){
+        SceneManager.LoadScene("makankerupuk");
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class mknkerupuk : MonoBehaviour
+{
+    public void pindahScene(){
+        SceneManager.LoadScene("panjat pinang");
+    }
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class ulang : MonoBehaviour
+{
+    public void Scum(){
+    SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
+   }
+}
