@@ -206,7 +206,7 @@ namespace UnityEngine
             SceneManager.Load();
             foreach (var method in new[] { "Start", "FixedUpdate", "Update" })
             {
-                foreach (var script in SceneManager.objects.ToArray().Where(o => o.activeSelf)
+                foreach (var script in SceneManager.objects.Where(o => o.activeSelf)
                     .SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToArray())
                 {
                     if (method == "Start" ? script.started : !script.started)
