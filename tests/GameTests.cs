@@ -58,15 +58,16 @@ public class GameTests
         Assert.Contains("Kesempatan = 3", Program.Run("tap 1 1"));
         Program.Run("click mulai");
         Assert.Contains("Kesempatan = 2", Program.Run("tap 1 1"));
-        for (var bites = 0; bites < 4; bites++)
+        Program.Run("tap 1 1");
+        for (var bites = 0; bites < 5; bites++)
         {
             while (Slider() < 0.9f || Slider() > 1f)
                 Program.Run("wait 0.02");
-            Assert.Contains("kerupuk kerupuk_" + (bites + 1), Program.Run("tap 1 1"));
+            Assert.Contains("kerupuk kerupuk_" + Math.Min(bites + 1, 4), Program.Run("tap 1 1"));
             while (Slider() > 0.5f && Slider() < 1.5f)
                 Program.Run("wait 0.02");
         }
-        Assert.Contains("Kesempatan = 1\" | menang \"MENANG\" | kalah | menu | ulang", Program.Run("tap 1 1"));
+        Assert.Contains("Kesempatan = 0\" | menang \"MENANG\" | kalah | menu | ulang", Program.Run("tap 1 1"));
 
         Program.Load("makankerupuk");
         Program.Run("click mulai");

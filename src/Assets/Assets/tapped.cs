@@ -53,7 +53,7 @@ public class tapped : MonoBehaviour
                     if(touch.phase==TouchPhase.Began)
                     {
                         putih.SetBool("loncat",true);
-                        teken++;
+                        if(teken < kerupukSprite.Length-1) teken++;
                         speed+=0.25f;
 
                         Debug.Log("Pencet jing");
@@ -82,7 +82,7 @@ public class tapped : MonoBehaviour
                         kalah.enabled=true;
                         selesai();
                     }
-                    if(teken==4 &&poinNyawa >0)
+                    if(teken>=4)
                     {
                         menang.enabled=true;
                         selesai();
